@@ -2,7 +2,7 @@ using System.Drawing;
 
 namespace TalraBex
 {
-	public class Constants
+	public partial class Constants
 	{
 		/// <summary>
 		/// Each uint is a packed colour in 0xAARRGGBB form, with alpha in the top byte. A value

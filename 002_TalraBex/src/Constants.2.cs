@@ -12,14 +12,14 @@ namespace TalraBex
     /// <summary>
     ///    This will be the only place constant string variables are to be declared
     /// </summary>
-    public class Constants
+    public partial class Constants
     {
         #region Language Classes
 
         /// <summary>
         ///   Static class 
         /// </summary>
-        public class Language
+        public partial class Language
         {
             #region Universal Tags
 
@@ -79,7 +79,7 @@ namespace TalraBex
         #endregion
 
         #region Settings Classes
-        public class Settings
+        public partial class Settings
         {          
 
             public Settings()

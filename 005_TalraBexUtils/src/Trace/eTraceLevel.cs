@@ -51,6 +51,21 @@ namespace TalraBex.Utils.Trace
     /// All new Setter/Getter methods are called at the Moderate trace granularity level
     /// </summary>
     SetterEntry = Moderate,
+
+    /// <summary>
+    /// Other names that callers use for the levels above.
+    /// </summary>
+    INFORMATION = Brief, INFO = Brief, Info = Brief, INFORMATIV = Brief, Low = Brief, VERYLOW = Brief,
+    METHOD_ENTRY = MethodEntry, FUNCTION_ENTRY = MethodEntry, FUNCTION_ENTER = MethodEntry, FUNCTION_EXIT = MethodEntry,
+    FUNCTION_OUTREACH = MethodEntry, CONSTRUCTOR_ENTER = MethodEntry, CONSTRUCTOR_EXIT = MethodEntry,
+    CONSTRUCTOR_OUTREACH = MethodEntry, TRACE_ENTRY = MethodEntry, Entry = MethodEntry,
+    Get = SetterEntry, Set = SetterEntry,
+    Medium = Moderate, MEDIUM = Moderate, Flow_Details = Moderate, Flow_Results = Moderate,
+    High = Detailed, HIGH = Detailed, TRACELEVEL_HIGH = Detailed, VERYHIGH = Detailed, HighVolume = Detailed,
+    TRACE_ENTRY_DETAILED = Detailed, METHOD_ARGS = Detailed, TRACE_PROPERTIES = Detailed, TRACE_FULL = Detailed,
+    VERBOSE = Detailed, Verbose = Detailed, DEEP_DEBUG = Detailed, DEBUG = Detailed, Debug = Detailed,
+    DEBUG4 = Detailed, DEBUG_3 = Detailed, DEVELOP = Detailed, DETAIL = Detailed, MINUTIAE = Detailed,
+    POLITENESS = Detailed, L5 = Detailed, L6 = Detailed, L7 = Detailed,
   }//End of Enumerated Type
 
 
