@@ -1,6 +1,5 @@
 using System;
 using TalraBex.Language;
-using TalraBex.ObjetModel;
 
 namespace TalraBex.Common
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using TalraBex.Language;
 using TalraBex.Utils.Trace;
+using Trace = TalraBex.Utils.Trace.Trace;
 
 namespace TalraBex.Common
 {

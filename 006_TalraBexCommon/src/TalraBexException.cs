@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Runtime.Serialization;
 
 using TalraBex.Utils.Trace;
+using Trace = TalraBex.Utils.Trace.Trace;
 using TalraBex.Language;
 
 namespace TalraBex.Common

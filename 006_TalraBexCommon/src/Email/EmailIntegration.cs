@@ -57,5 +57,15 @@ namespace TalraBex.Common.Email
     OfficeFuture
   }
 
+  /// <summary>
+  /// The MAPI error codes OutlookIntegrator compares with COMException.ErrorCode.
+  /// </summary>
+  public enum eEmailErrorConstants
+  {
+    MAPI_E_USER_CANCEL = unchecked((int) OutlookIntegrator.MAPI_E_USER_CANCEL),
+    MAPI_E_NOT_FOUND = unchecked((int) OutlookIntegrator.MAPI_E_NOT_FOUND),
+    MAPI_E_INVALID_ENTRYID = unchecked((int) OutlookIntegrator.MAPI_E_INVALID_ENTRYID)
+  }
+
   #endregion ENUMS
 }

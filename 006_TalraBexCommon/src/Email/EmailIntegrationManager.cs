@@ -9,6 +9,7 @@ using TalraBex.Utils.Trace;
 
 namespace TalraBex.Common.Email
 {
+    using MessageBox = System.Windows.Forms.MessageBox;
     /// <summary>
     /// EmailIntegrationManager is a Singleton  
     /// which provides interaction with MS Office to enable

@@ -240,7 +240,7 @@ namespace TalraBex.Common.Email
 				{
 					// Walks the contiguous array with the same stride used to allocate it. For 2
 					// recipients of size s, the elements sit at base and base+s.
-					int ptr = (int) message.mRecips;
+					long ptr = (long) message.mRecips;
 
 					for (int i = 0; i < message.mRecipCount; i++)
 					{
@@ -252,7 +252,7 @@ namespace TalraBex.Common.Email
 				if (message.mFiles != IntPtr.Zero)
 				{
 					Type fileDescType = typeof(MapiFileDesc);
-					int ptr = (int) message.mFiles;
+					long ptr = (long) message.mFiles;
 
 					ourSize = Marshal.SizeOf(fileDescType);
 					for (int i = 0; i < message.mFileCount; i++)
@@ -293,7 +293,7 @@ namespace TalraBex.Common.Email
 				// In Simple MAPI a position of -1 leaves the attachment out of the body text.
 				attachment.mPosition		= -1;
 				//get in intptr to the memroy allocated
-				Int32 intPtr				= (int)ptrFirstAttachment;		
+				Int64 intPtr				= (long)ptrFirstAttachment;		
 				//add all the files to the attachments structure.
 				for (int i = 0; i < xiAttachments.Length; i++)
 				{    
@@ -386,7 +386,7 @@ namespace TalraBex.Common.Email
 				//allocate the memory for all the recocipients
 				ptrFirstRecipient			= Marshal.AllocHGlobal(xiRecipients.Count * sizeRecipient);				
 				//Get a pointer to the first recipient
-				Int32 intPtr				= (int)ptrFirstRecipient;
+				Int64 intPtr				= (long)ptrFirstRecipient;
 
 				//for each recipient in the array
 				for (int i = 0; i < xiRecipients.Count; i++)

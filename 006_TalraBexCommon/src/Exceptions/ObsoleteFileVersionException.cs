@@ -61,9 +61,9 @@ namespace TalraBex.Common.Exceptions
         /// This always reports Information, whatever severity the constructor received, so the
         /// consequence cannot be changed through xiSeverity.
         /// </summary>
-        public override TalraBex.Common.Exceptions.eExceptionConsequence Consequence
+        public override TalraBex.Common.eExceptionConsequence Consequence
         {
-            get { return TalraBex.Common.Exceptions.eExceptionConsequence.Information; }
+            get { return TalraBex.Common.eExceptionConsequence.Information; }
         }
     }
 }
