@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using TalraBex.Common;
-using TalraBex.Constants;
-using TalraBex.Resize;
-using TalraBex.Business;
 using TalraBex.DataModel.Filters;
 using TalraBex.Utils.Trace;
 using TalraBex.ConfigLibrary;

@@ -11,8 +11,6 @@ using TalraBex.DataModel.Filters;
 
 using TalraBex.Common;
 using TalraBex.Utils.Trace;
-using TalraBex.Utils.Data;
-using TalraBex.Utils.Serialization;
 
 namespace TalraBex.DataModel.UIState
 {

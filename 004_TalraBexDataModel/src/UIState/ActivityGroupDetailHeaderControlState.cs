@@ -2,13 +2,10 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TalraBex.Business;
 using TalraBex.Common;
-using TalraBex.Constants;
 using TalraBex.DataModel.Filters;
 using TalraBex.DataModel.Objects;
 using TalraBex.DataModel.Objects.ReadOnly;
-using TalraBex.Resize;
 using TalraBex.Utils.Trace;
 using TalraBex.ConfigLibrary;
 

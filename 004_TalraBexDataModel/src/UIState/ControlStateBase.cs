@@ -4,6 +4,32 @@ namespace TalraBex.DataModel.UIState
     using TalraBex.DataModel.Objects;
     using TalraBex.Utils.Trace;
 
+    #region ControlStateBase Class
+    /// <summary>
+    /// The base of every saved piece of control layout. Setters report each change through
+    /// ValueChanged; listeners are not serialized, so a loaded state starts with none.
+    /// </summary>
+    [Serializable()]
+    public abstract class ControlStateBase
+    {
+        public delegate void ValueChangedEventHandler(object xiSender, ControlStateUpdatedInDataModelArgs xiArgs);
+
+        [field: NonSerialized]
+        public event ValueChangedEventHandler ValueChanged;
+
+        /// <summary>
+        /// Raises ValueChanged for a property, whether or not the value differs.
+        /// </summary>
+        public void ChangeEventFire(string xiPropertyName, object xiOldValue, object xiNewValue)
+        {
+            if (ValueChanged != null)
+            {
+                ValueChanged.Invoke(this, new ControlStateUpdatedInDataModelArgs(this, xiPropertyName, xiOldValue, xiNewValue));
+            }
+        }
+    }
+    #endregion
+
     #region BulletSelectionItem Class
     /// <summary>
     /// This class stores the selected size information for a view control

@@ -89,6 +89,7 @@ namespace TalraBex.DataModel.UIState
             Additional1,               // 61
             Additional2,               // 62
             Additional3,               // 63
+            ActivityGroupName = ActivityGroupTitle, // 3 - the converter's name for the activity group title column
         }
         /// <summary>
         /// Timeline is accepted only for the ActivityGroup and ActivityGroupTitle columns; see the

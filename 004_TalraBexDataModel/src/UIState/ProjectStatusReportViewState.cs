@@ -37,6 +37,7 @@ namespace TalraBex.DataModel.UIState
 		#region Fields
 
 		// Current StatusReport being used.
+		[NonSerialized]
 		private StatusReport mStatusReport;
 
 		#endregion

@@ -2,12 +2,10 @@ using System;
 using System.Xml.Serialization;
 using System.Drawing;
 
-using TalraBex.Constants;
 using TalraBex.Common;
 using TalraBex.ConfigLibrary;
 using TalraBex.ResizeLib;
 using TalraBex.Language;
-using TalraBex.DataModel.Properties;
 using TalraBex.Utils.Trace;
 
 namespace TalraBex.DataModel.UIState

@@ -1,0 +1,10 @@
+namespace TalraBex.DataModel.UIState
+{
+	/// <summary>
+	/// How the timeline's grid lines are drawn.
+	/// </summary>
+	public enum eTimelineGridLineStyle
+	{
+		Dashed,
+	}
+}
