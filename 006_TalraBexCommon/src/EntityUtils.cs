@@ -19,7 +19,13 @@ namespace TalraBex.Common
         Grid,
         ALoTEvent,
         ALoTTimescale4Week,
-        ALoTTimescale1Week
+        ALoTTimescale1Week,
+        DAY_TIMESCALE = TimescaleRowDay, WEEK_TIMESCALE = TimescaleRowWeek, MONTH_TIMESCALE = TimescaleRowMonth,
+        QUARTER_TIMESCALE = TimescaleRowQuarter, YEAR_TIMESCALE = TimescaleRowYear,
+        GridColumnHeader = TimescaleRowDay, Chart = TimescaleRowWeek, ChartUnits = TimescaleRowMonth,
+        ChartGroupUnits = TimescaleRowQuarter, ChartGroupGroupUnits = TimescaleRowYear,
+        Timescale1WeekCell = ALoTTimescale1Week, Timescale4WeekCell = ALoTTimescale4Week, Event = ALoTEvent,
+        ActionsViewTab = Grid, AGDGRIDDATE = Grid, IssueLogGridStates = Grid, GraphProjectReport = Grid
     }
 
     public enum eDatePrefixType
@@ -28,7 +34,8 @@ namespace TalraBex.Common
         WeekCommencing,
         WeekEnding,
         WeekNumber,
-        YearNumber
+        YearNumber,
+        None = Null, Bold = WeekCommencing
     }
 
     /// <summary>
@@ -40,14 +47,17 @@ namespace TalraBex.Common
         Visible,
         Information,
         Invisible,
-        Unknown
+        Unknown,
+        EDITOR_CLOSURE = Fatal
     }
 
     public enum eExceptionSeverity
     {
         Critical,
         Major,
-        Minor
+        Minor,
+        Fatal = Critical, FATAL = Critical, eCritical = Critical,
+        Error = Major, Non_Fatal = Major, DIALOGUE = Major, Warning = Minor
     }
 
     public enum eMiddleButtonState
@@ -72,7 +82,10 @@ namespace TalraBex.Common
         Scheduled,
         CompletedAndMinuted,
         NotYetAchieved,
-        Achieved
+        Achieved,
+        Waiting = WaitingOnSomeoneElse, CompletedMinuted = CompletedAndMinuted, Green = NotStarted, Normal = NotStarted,
+        offtrack = NotStarted, ongoing = InProgress, complete = Completed, done = Achieved, closed = CompletedAndMinuted,
+        blocked = WaitingOnSomeoneElse
     }
 
     public enum eWebActivationProgress

@@ -36,6 +36,7 @@ namespace TalraBex.Common
 			None = 0,
 			Thumbs = 1,
 			Smileys = 2,
+			Speedometer = Thumbs,
 		}
 
 		#endregion
