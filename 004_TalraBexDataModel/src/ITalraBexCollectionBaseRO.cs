@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using TalraBex.Common;
-using TalraBex.Common.Resources;
 using TalraBex.DataModel;
 using TalraBex.DataModel.Filters;
 namespace TalraBex.DataModel

@@ -14,7 +14,6 @@ using TalraBex.Utils.Trace;
 using TalraBex.Common.Exceptions;
 using System.Drawing.Drawing2D;
 using System.Drawing;
-using TalraBex.DataModel.BulletHelper;
 
 namespace TalraBex.DataModel
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Collections;
 using TalraBex.DataModel.Comparers;
-using TalraBex.DataModel.Enums;
-using TalraBex.DataModel.Interfaces;
 using TalraBex.DataModel.Filters;
 
 namespace TalraBex.DataModel

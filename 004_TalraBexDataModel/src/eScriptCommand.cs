@@ -1,5 +1,4 @@
 using TalraBex.Common;
-using TalraBex.Common.Resources;
 using TalraBex.Utils.Trace;
 
 namespace TalraBex.DataModel

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using TalraBex.Common;
-using TalraBex.Common.Resources;
 using TalraBex.Utils.Trace;
 namespace TalraBex.DataModel.Filters
 {

@@ -8,7 +8,6 @@ using TalraBex.DataModel.Comparers;
 using TalraBex.DataModel.Objects.ReadOnly;
 using TalraBex.DataModel.Collections.ReadOnly;
 using TalraBex.Common;
-using TalraBex.Common.Resources;
 using TalraBex.Utils.Trace;
 
 namespace TalraBex.DataModel.Objects

@@ -9,11 +9,9 @@ using TalraBex.ConfigLibrary;
 using TalraBex.Language;
 using TalraBex.Common;
 using TalraBex.Common.Exceptions;
-using TalraBex.DataModel.IDGenerator;
 using TalraBex.DataModel.Collections;
 using TalraBex.DataModel.Objects.ReadOnly;
 using TalraBex.Utils.Trace;
-using TalraBex.Common.Constants;
 using TalraBex.Common.Email;
 
 namespace TalraBex.DataModel.Objects

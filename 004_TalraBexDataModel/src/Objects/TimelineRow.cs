@@ -11,7 +11,6 @@ using TalraBex.DataModel.Collections.ReadOnly;
 using TalraBex.DataModel.Filters;
 
 using TalraBex.Utils.Trace;
-using TalraBex.Utils.Serialization;
 using Trace = TalraBex.Utils.Trace.Trace;
 
 namespace TalraBex.DataModel.Objects

@@ -1,0 +1,12 @@
+namespace TalraBex.DataModel.Objects.ReadOnly
+{
+	/// <summary>
+	/// Read-only view of a Bullet.
+	/// </summary>
+	public interface IBulletRO : IProjectDataObjectBaseRO
+	{
+		eBulletType Type {get;}
+		string Text {get;}
+		IProjectDataObjectBaseRO Parent {get;}
+	}
+}

@@ -1,0 +1,10 @@
+namespace TalraBex.DataModel.Objects.ReadOnly
+{
+	/// <summary>
+	/// Read-only view of a Contact.
+	/// </summary>
+	public interface IContactRO : IProjectDataObjectBaseRO
+	{
+		string Name {get;}
+	}
+}
