@@ -46,10 +46,8 @@ namespace TalraBex.Common.Email
                 // Create the Outlook email integrator
                 mEmailIntegrator = new OutlookIntegrator();
             }
-            catch (COMException)
+            catch (Exception)
             {
-                // Only COM failures are absorbed; any other exception from the constructor escapes
-                // through Instance.
                 mEmailIntegrator = null;
             }
             Trace.Write(eTraceLevel.DEEP_DEBUG, "Exit: EmailIntegrationManager.EmailIntegrationManager()");

@@ -189,7 +189,7 @@ namespace TalraBex.Common.MessageBox
 			
 			if(rc)
 			{
-				return Font.FromLogFont(ncMetrics.lfMessageFont);
+				return new Font(ncMetrics.lfMessageFont.lfFaceSize, -ncMetrics.lfMessageFont.lfHeight, ncMetrics.lfMessageFont.lfWeight >= 700 ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Pixel);
 			}
 			else
 			{
