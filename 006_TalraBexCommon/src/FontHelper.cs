@@ -22,7 +22,7 @@ public class FontHelper {
         FontFamily[] fontFamilies = FontFamily.Families;
         for (int i=0; i<fontFamilies.Length; i++) {
             FontFamily family = fontFamilies[i];
-            if (mFontFamilies.ContainsKey(family.Name)) {
+            if (mFontFamilies.ContainsKey(family.Name.ToLower())) {
                 mFontFamilies.Remove(family.Name.ToLower());
                 mFontFamilies.Add(family.Name.ToLower(), new FontFamily(family.Name));
             }
