@@ -10,6 +10,7 @@ using TalraBex.Language;
 using TalraBex.Common;
 using TalraBex.Common.Exceptions;
 using TalraBex.DataModel.Collections;
+using TalraBex.DataModel.Collections.ReadOnly;
 using TalraBex.DataModel.Objects.ReadOnly;
 using TalraBex.Utils.Trace;
 using TalraBex.Common.Email;

@@ -1,5 +1,6 @@
 using System;
 using Infragistics.Win.UltraWinGrid;
+using TalraBex.Common;
 using TalraBex.Common.Exceptions;
 using TalraBex.DataModel.Collections;
 using TalraBex.DataModel.Objects.ReadOnly;

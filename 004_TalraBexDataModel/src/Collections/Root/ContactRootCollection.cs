@@ -48,7 +48,7 @@ namespace TalraBex.DataModel.Collections.Root
 
 			// The item is destroyed before it is removed; the returned dictionary holds the states
 			// this change modified and is handed back to the caller.
-			System.Collections.IDictionary lModifiedStates = ((DataObjectBase)xiItemToDestroy).DestroyItem();
+			System.Collections.IDictionary lModifiedStates = ((ProjectDataObjectBase)xiItemToDestroy).DestroyItem();
 			Remove(xiItemToDestroy);
 
 			Trace.Write(eTraceLevel.FUNCTION_ENTRY, "Exit : ContactRootCollection.DestroyItem()");

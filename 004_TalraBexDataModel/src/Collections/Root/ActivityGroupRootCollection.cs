@@ -1,0 +1,45 @@
+using System;
+
+using TalraBex.Utils.Trace;
+using TalraBex.DataModel.Objects;
+
+namespace TalraBex.DataModel.Collections.Root
+{
+	/// <summary>
+	/// This class encapsulates a collection of activity groups; it's their ownership.
+	/// There is one such collection per Project.
+	/// </summary>
+	public class ActivityGroupRootCollection : ActivityGroupCollection, ITalraBexRootCollection
+	{
+		#region Methods
+
+		/// <summary>
+		/// Creates an item and adds it to the collection before its create event fires.
+		/// </summary>
+		public ActivityGroup CreateItem(Guid xiGuid)
+		{
+			Trace.Write(eTraceLevel.FUNCTION_ENTRY, "Entry: ActivityGroupRootCollection.CreateItem()");
+
+			ActivityGroup lItem = new ActivityGroup(xiGuid);
+			this.Add(lItem);
+			lItem.CreateEventFire();
+
+			Trace.Write(eTraceLevel.FUNCTION_ENTRY, "Exit : ActivityGroupRootCollection.CreateItem()");
+
+			return lItem;
+		}
+
+		ProjectDataObjectBase ITalraBexRootCollection.CreateItem(Guid xiGuid)
+		{
+			return this.CreateItem(xiGuid);
+		}
+
+		public System.Collections.IDictionary DestroyItem(ProjectDataObjectBase xiItemToDestroy)
+		{
+			Trace.Write(eTraceLevel.FUNCTION_ENTRY, "Entry/Exit: ActivityGroupRootCollection.DestroyItem()");
+			return DestroyRootItem(xiItemToDestroy);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+
+using TalraBex.Utils.Trace;
+using TalraBex.DataModel.Objects;
+
+namespace TalraBex.DataModel.Collections.Root
+{
+	/// <summary>
+	/// This class encapsulates a collection of issues; it's their ownership.
+	/// There is one such collection per Project.
+	/// </summary>
+	public class IssueRootCollection : IssueCollection, ITalraBexRootCollection
+	{
+		#region Methods
+
+		/// <summary>
+		/// Creates an item and adds it to the collection before its create event fires.
+		/// </summary>
+		public Issue CreateItem(Guid xiGuid)
+		{
+			Trace.Write(eTraceLevel.FUNCTION_ENTRY, "Entry: IssueRootCollection.CreateItem()");
+
+			Issue lItem = new Issue(xiGuid);
+			this.Add(lItem);
+			lItem.CreateEventFire();
+
+			Trace.Write(eTraceLevel.FUNCTION_ENTRY, "Exit : IssueRootCollection.CreateItem()");
+
+			return lItem;
+		}
+
+		ProjectDataObjectBase ITalraBexRootCollection.CreateItem(Guid xiGuid)
+		{
+			return this.CreateItem(xiGuid);
+		}
+
+		public System.Collections.IDictionary DestroyItem(ProjectDataObjectBase xiItemToDestroy)
+		{
+			Trace.Write(eTraceLevel.FUNCTION_ENTRY, "Entry/Exit: IssueRootCollection.DestroyItem()");
+			return DestroyRootItem(xiItemToDestroy);
+		}
+
+		#endregion
+	}
+}
