@@ -89,7 +89,11 @@ namespace TalraBex.DataModel.UIState
             Additional1,               // 61
             Additional2,               // 62
             Additional3,               // 63
+            WorkedHours,               // 64 - hours columns the converter lists; no grid has them
+            TimeSpentToDate,           // 65
+            RemainingHours,            // 66
             ActivityGroupName = ActivityGroupTitle, // 3 - the converter's name for the activity group title column
+            Name = ActivityGroupTitle, // 3 - the converter's name for the title column it sorts by
         }
         /// <summary>
         /// Timeline is accepted only for the ActivityGroup and ActivityGroupTitle columns; see the

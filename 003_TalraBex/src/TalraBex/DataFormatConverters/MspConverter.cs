@@ -1648,7 +1648,7 @@ namespace TalraBex.DataFormatConverters
 			}
 			
 			if( lNewContact )
-				Interface.Instance.CurrentProject.Contacts.Add( lContact );
+				((Project)Interface.Instance.CurrentProject).Contacts.Add( lContact );
 
 			return lContact;
 		}
