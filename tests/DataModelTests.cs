@@ -124,7 +124,7 @@ namespace TalraBex.Tests
 
 			lRows[1].Type = eTimelineRowType.ReviewTimeline;
 			Assert.Equal(0, lRows[1].SortOrder);
-			ITimelineRowCollectionRO lMain = ((ITimelineRowCollectionRO)lRows.Sort(new SortOrderComparer(true))).Filter(new TalraBexCollectionFilter(
+			ITimelineRowCollectionRO lMain = ((ITimelineRowCollectionRO)lRows).Sort(new SortOrderComparer(true)).Filter(new TalraBexCollectionFilter(
 				new GenericPropertyFilter("Type", eTimelineRowType.MainTimeline, GenericPropertyFilter.eFilterType.Equals)));
 			Assert.Equal(lMainRows - 1, lMain.Count);
 			Assert.Same(lLast, lMain[0]);

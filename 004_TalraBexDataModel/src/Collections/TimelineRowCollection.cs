@@ -43,11 +43,6 @@ namespace TalraBex.DataModel.Collections
 		{
 			return (TimelineRowCollection)base.Sort(xiComparer);
 		}
-
-		public new TimelineRowCollection Filter(TalraBexCollectionFilter xiFilter)
-		{
-			return (TimelineRowCollection)base.Filter(xiFilter);
-		}
 		#endregion
 
 		#region SortedCollectionBase Members
@@ -103,7 +98,7 @@ namespace TalraBex.DataModel.Collections
 
 		ITimelineRowCollectionRO ITimelineRowCollectionRO.Filter(TalraBexCollectionFilter xiFilter)
 		{
-			return Filter(xiFilter);
+			return (TimelineRowCollection)Filter(xiFilter);
 		}
 		#endregion
 	}
