@@ -185,7 +185,8 @@ EXPORT uint32_t MAPISendMail(uintptr_t xiSession, uintptr_t xiHWnd, const MapiMe
 	return fclose(file) == 0 ? SUCCESS_SUCCESS : MAPI_E_FAILURE;
 }
 
-/* Resolves a name to a recipient of the same name and address, in one block the caller frees. */
+/* Resolves a name to a recipient of the same name and address. The structure and its strings are
+ * separate malloc blocks, as the marshaller frees each of them after copying the recipient out. */
 EXPORT uint32_t MAPIResolveName(uintptr_t xiSession, uintptr_t xiHWnd, const char *xiName,
 	uint32_t xiFlags, uint32_t xiReserved, MapiRecipDesc **xoRecip)
 {
@@ -194,17 +195,14 @@ EXPORT uint32_t MAPIResolveName(uintptr_t xiSession, uintptr_t xiHWnd, const cha
 	{
 		return MAPI_E_UNKNOWN_RECIPIENT;
 	}
-	size_t nameSize = strlen(xiName) + 1;
-	MapiRecipDesc *recip = calloc(1, sizeof(MapiRecipDesc) + 2 * nameSize);
+	MapiRecipDesc *recip = calloc(1, sizeof(MapiRecipDesc));
 	if (recip == NULL)
 	{
 		return MAPI_E_INSUFFICIENT_MEMORY;
 	}
 	recip->mRecipClass = MAPI_TO;
-	recip->mName = (char *)(recip + 1);
-	recip->mAddress = recip->mName + nameSize;
-	memcpy(recip->mName, xiName, nameSize);
-	memcpy(recip->mAddress, xiName, nameSize);
+	recip->mName = strdup(xiName);
+	recip->mAddress = strdup(xiName);
 	*xoRecip = recip;
 	return SUCCESS_SUCCESS;
 }
