@@ -40,7 +40,7 @@ namespace TalraBex.DataModel.Objects.Versioning
 				lChanger.Update(ref xiProject);
 
 				// get the next version change class
-				lChanger = mVersions[xiProject.FileVersion] as IVersionChange;
+				lChanger = mVersions[xiProject.FileMajorMinorVersion] as IVersionChange;
 			}
 		}
 
@@ -99,7 +99,7 @@ namespace TalraBex.DataModel.Objects.Versioning
 	}
 
 	/// <summary>
-	/// Base for version steps that change no data; Update leaves the project untouched.
+	/// Base for version steps that change no data; Update only raises the project's FileVersion.
 	/// </summary>
 	public abstract class EmptyVersionChange : IVersionChange
 	{
@@ -114,7 +114,7 @@ namespace TalraBex.DataModel.Objects.Versioning
 
 		public void Update(ref Project xiProject)
 		{
-			// empty implementation
+			xiProject.FileVersion = mVersion;
 		}
 
 		public string VersionNumber
