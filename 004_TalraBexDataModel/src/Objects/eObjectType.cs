@@ -1,14 +1,11 @@
 namespace TalraBex.DataModel.Objects
 {
 	/// <summary>
-	/// Kind of object drawn on a timeline. Null is the zero value.
+	/// Kind of object drawn on a timeline. The legend and timeline view states name the type but
+	/// use none of its kinds yet, so it holds only the zero value.
 	/// </summary>
 	public enum eObjectType
 	{
-		Null,
-		ActivityGroup,
-		Action,
-		Meeting,
-		Milestone
+		Null
 	}
 }

@@ -6,7 +6,6 @@ namespace TalraBex.DataModel.Objects.ReadOnly
 	public interface IBulletRO : IProjectDataObjectBaseRO
 	{
 		eBulletType Type {get;}
-		string Text {get;}
 		IProjectDataObjectBaseRO Parent {get;}
 	}
 }

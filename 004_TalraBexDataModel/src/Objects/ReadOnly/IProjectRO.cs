@@ -46,7 +46,6 @@ namespace TalraBex.DataModel.Objects.ReadOnly
 		IBulletCollectionRO FreeTextBullets {get;}
 		IBulletCollectionRO ScratchpadBullets {get;}
 
-		DateTime StartDateOfWeek(DateTime xiDateInWeek);
 		DateTime StartDateOfWeek(DateTime xiDateInWeek, DayOfWeek xiFirstDayOfWeek);
 		ViewState ViewState(eViewType xiType);
 		void ChildObjectDatesChanged(DateTime xiOldValue, DateTime xiNewValue);
