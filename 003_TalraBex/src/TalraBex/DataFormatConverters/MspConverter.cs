@@ -237,12 +237,14 @@ namespace TalraBex.DataFormatConverters
 		public void StartDate( Project xiProject, MSProject.Project xiMspProject, string xiMspField )
 		{
 			xiMspProject.StartDate = xiProject.StartDate.ToString("s");			
+			xiMspProject.StartDateSpecified = true;
 		}
 
 
 		public void EndDate( Project xiProject, MSProject.Project xiMspProject, string xiMspField )
 		{
 			xiMspProject.FinishDate = xiProject.EndDate.ToString("s");			
+			xiMspProject.FinishDateSpecified = true;
 		}
 
 
@@ -273,6 +275,7 @@ namespace TalraBex.DataFormatConverters
 				
 				default : throw new ArgumentException( "Unrecognised project week start day." );
 			}
+			xiMspProject.WeekStartDaySpecified = true;
 		}
 
 
@@ -1556,8 +1559,8 @@ namespace TalraBex.DataFormatConverters
 
 			Bullet lB = new Bullet(Guid.NewGuid());
 			lB.Type = eBulletType.Normal;
-			// All notes become a single Normal bullet, even when they are null.
-			lB.Text = xiNotes;
+			// All notes become a single Normal bullet; no notes give an empty one.
+			lB.Text = xiNotes ?? string.Empty;
 			lBullets.Add( lB );
 
 			return lBullets;
@@ -1631,9 +1634,9 @@ namespace TalraBex.DataFormatConverters
 					// finishedAt starts at i, so single-line fields do not move the loop index.
 					finishedAt = i;
 
-					if( line.StartsWith("Address:") ) { lContact.PostalAddress = RetrieveStringFields( i, ':', lines, out finishedAt );  lConsumed = true; }
+					if( line.StartsWith("Address:") ) { lContact.PostalAddress = RetrieveStringFields( i + 1, ':', lines, out finishedAt );  lConsumed = true; }
 
-					if( line.StartsWith("Comments:") ) { lContact.Comment += RetrieveStringFields( i, ':', lines, out finishedAt );  lConsumed = true; }
+					if( line.StartsWith("Comments:") ) { lContact.Comment += RetrieveStringFields( i + 1, ':', lines, out finishedAt );  lConsumed = true; }
 
 					if( lConsumed == false && line.Length > 0 ) lContact.Comment += line + "\n";
 					
@@ -1674,15 +1677,15 @@ namespace TalraBex.DataFormatConverters
 			for( int i = xiStartLine; i < lFieldLines.Length; i++ )
 			{	
 				string line = lFieldLines[ i ].Trim();
-				// Any line with the delimiter ends the block, including the header line itself.
-				// Called from a header, it stops at once and returns "".
+				// Any line with the delimiter ends the block; callers start on the line after the
+				// header.
 				if( line.IndexOf( xiDelimiter ) > -1 ) finished = true;
 				if( finished == false && line.Length > 0 )
 					lResult += line + "\n";
 
 				// The block also ends after its first non-empty line, so at most one line is
-				// collected.
-				if( finished == false && lResult.Length > 0 && line.Length > 0 ) finished = true;
+				// collected; the line after it is reported, so the caller does not read it again.
+				if( finished == false && lResult.Length > 0 && line.Length > 0 ) { xoFinishedAt = i + 1; break; }
 				
 				if( finished )
 				{
