@@ -98,7 +98,7 @@ namespace TalraBex.Tests
 			Assert.Equal(new[] { "2", "2024-01-12T08:00:00", "2024-01-12T17:00:00", "0" }, new[] { lSpec.OutlineLevel, lSpec.Start, lSpec.Finish, lSpec.Milestone });
 			MSProject.ProjectTask lSignOff = lMsp.Tasks.Single(t => t.Name == "Sign-off");
 			Assert.Equal(new[] { "2", "2024-01-26T08:00:00", "2024-01-26T08:00:00", "1" }, new[] { lSignOff.OutlineLevel, lSignOff.Start, lSignOff.Finish, lSignOff.Milestone });
-			Assert.Equal(new[] { "Build", "Design", "Key Meetings and Milestones" }, lMsp.Tasks.Where(t => t.OutlineLevel == "1").Select(t => t.Name).OrderBy(n => n).ToArray());
+			Assert.Equal(new[] { "Key Meetings and Milestones", "Design", "Build" }, lMsp.Tasks.Where(t => t.OutlineLevel == "1").Select(t => t.Name).ToArray());
 			Assert.Contains(lMsp.Tasks, t => t.Name == "Launch" && t.Milestone == "1");
 			Assert.Contains(lMsp.Resources, r => r.Name == "Ann Lee" && r.Notes.Contains("Role: Lead"));
 		}

@@ -68,8 +68,7 @@ namespace TalraBex.DataModel.Collections
 
 		/// <summary>
 		/// A row given a new sort order is moved to that place among the rows of its type; a row
-		/// given a new type leaves the numbering of its old type and takes its place in the new
-		/// one.
+		/// given a new type leaves the numbering of its old type and goes last in the new one.
 		/// </summary>
 		public override void CollectionObjectChanged(object xiSender, DataObjectUpdatedEventArgs xiArgs)
 		{
@@ -84,7 +83,7 @@ namespace TalraBex.DataModel.Collections
 				else if (xiArgs.PropertyName == "Type")
 				{
 					UpdateCollectionSortOrders(lRow, 0, true, xiArgs.OldValue);
-					UpdateCollectionSortOrders(lRow, lRow.SortOrder, false);
+					UpdateCollectionSortOrders(lRow, int.MaxValue, false);
 				}
 			}
 		}
