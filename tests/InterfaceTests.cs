@@ -163,6 +163,11 @@ namespace TalraBex.Tests
 			// The 1.2.0 step makes an Arial project font follow the project's custom font.
 			Assert.True(((Project)Interface.Instance.CurrentProject).UseProjectCustomFontForProjectFontName);
 
+			string lNoVersion = Path.Combine(lFolder, "noversion.pxp");
+			File.WriteAllText(lNoVersion, lXml.Replace("<FileVersion>1.3.0</FileVersion>", ""));
+			Interface.Instance.LoadProjectFromFile(lNoVersion, new Action(() => { }));
+			Assert.Equal("1.3.0", Interface.Instance.CurrentProject.FileVersion);
+
 			string lObsolete = Path.Combine(lFolder, "obsolete.pxp");
 			File.WriteAllText(lObsolete, lXml.Replace("<FileVersion>1.3.0</FileVersion>", "<FileVersion>0.9.0</FileVersion>"));
 			Assert.Throws<ObsoleteFileVersionException>(() => Interface.Instance.LoadProjectFromFile(lObsolete, new Action(() => { })));
@@ -181,6 +186,15 @@ namespace TalraBex.Tests
 			Assert.EndsWith(Path.GetFileName(lAutosaved[0]), Assert.Single(Config.Instance.AutoSaveFiles));
 			Interface.Instance.CleanAutoSave();
 			Assert.Empty(Directory.GetFiles(lFolder, "~*"));
+			Assert.Empty(Config.Instance.AutoSaveFiles);
+
+			// A never-saved project is autosaved in the application's own folder.
+			Interface.Instance.CreateNewProject(true, null);
+			Interface.Instance.Autosave();
+			string lAutosavedNew = Assert.Single(Config.Instance.AutoSaveFiles);
+			Assert.True(File.Exists(lAutosavedNew));
+			Interface.Instance.CleanAutoSave();
+			Assert.False(File.Exists(lAutosavedNew));
 			Assert.Empty(Config.Instance.AutoSaveFiles);
 		}
 	}

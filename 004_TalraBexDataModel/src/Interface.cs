@@ -139,6 +139,7 @@ namespace TalraBex.DataModel
 
 			try
 			{
+				Directory.CreateDirectory(new FileInfo(AutoSavePathFirst).DirectoryName);
 				this.SaveProjectToFile(AutoSavePathFirst, true);
 			}
 			catch (UnauthorizedAccessException)

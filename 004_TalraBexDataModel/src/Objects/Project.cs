@@ -232,7 +232,7 @@ namespace TalraBex.DataModel.Objects
             get {
                 string[] split = this.mFileVersion.Split(".".ToCharArray());
 
-                if (split.Length < 2)
+                if (split.Length < 2 || this.mFileVersion == NoVersion)
                 {
                     return NoVersion;
                 }
