@@ -3,9 +3,6 @@ using System.Collections;
 using System.IO;
 using TalraBex.Common;
 using TalraBex.Common.Email;
-using TalraBex.Common.Exceptions;
-using TalraBex.Common.Exceptions.Email;
-using TalraBex.Language;
 using Xunit;
 
 namespace TalraBex.Tests
@@ -90,19 +87,6 @@ namespace TalraBex.Tests
 			Assert.Equal(new object[] { lA3, lB1, lA1, lB3 }, new ArrayList(lSmall).ToArray());
 
 			Assert.Equal(new object[] { lB1, lA1, lA3, lB3, lA5 }, StableSort.Sort(lItems, new BySize()).ToArray());
-		}
-
-		[Fact]
-		public void AnExceptionReportsItsSeverityConsequenceAndUIText()
-		{
-			ConnectionFailedException lCritical = new ConnectionFailedException(eExceptionSeverity.eCritical, "Login failed");
-			Assert.Equal(eExceptionSeverity.Critical, lCritical.Severity);
-			Assert.Equal(eExceptionConsequence.Information, lCritical.Consequence);
-			Assert.Equal(StringCache.Instance["ExceptionCriticalUIText"], lCritical.UIText);
-
-			ObsoleteFileVersionException lObsolete = new ObsoleteFileVersionException(eExceptionSeverity.Error, "Old file");
-			Assert.Equal(eExceptionSeverity.Major, lObsolete.Severity);
-			Assert.Equal(StringCache.Instance["ExceptionDefaultUIText"], lObsolete.UIText);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using TalraBex.DataModel;
 using TalraBex.DataModel.Collections;
 using TalraBex.DataModel.Collections.ReadOnly;
@@ -12,81 +11,6 @@ namespace TalraBex.Tests
 	[Collection("Global")]
 	public class DataModelTests
 	{
-		[Fact]
-		public void ANewProjectWithGroupsEventsContactsAndIssuesIsSavedAndReadBackWithItsLinksAndBullets()
-		{
-			Project lProject = Interface.Instance.CreateNewProject(true, null);
-			TimelineRow lRow = lProject.TimelineRows[1];
-
-			Contact lContact = (Contact)Interface.Instance.CreateObjectFromType(typeof(Contact), Guid.NewGuid());
-			lContact.Name = "Ann Other";
-			lProject.Contacts.Add(lContact);
-
-			ActivityGroup lGroup = (ActivityGroup)Interface.Instance.CreateObjectFromType(typeof(ActivityGroup), Guid.NewGuid());
-			lGroup.Title = "Build";
-			lGroup.StartDate = new DateTime(2024, 3, 4);
-			lGroup.EndDate = new DateTime(2024, 4, 26);
-			lGroup.TimelineRow = lRow;
-			lGroup.ResponsibleContact = lContact;
-			lProject.ActivityGroups.Add(lGroup);
-			SubActivityGroup lSubGroup = (SubActivityGroup)Interface.Instance.CreateObjectFromType(typeof(SubActivityGroup), Guid.NewGuid());
-			lSubGroup.Title = "Build SAG";
-			lGroup.SubActivityGroups.Add(lSubGroup);
-			foreach (string lText in new string[] { "Second", "First" })
-			{
-				Bullet lBullet = (Bullet)Interface.Instance.CreateObjectFromType(typeof(Bullet), Guid.NewGuid());
-				lBullet.Type = eBulletType.KeyIssue;
-				lBullet.Text = lText;
-				lGroup.Bullets.Add(lBullet);
-			}
-			// Moving the last bullet to the top renumbers the others of its type.
-			lGroup.Bullets[1].SortOrder = 0;
-
-			Event lEvent = (Event)Interface.Instance.CreateObjectFromType(typeof(Event), Guid.NewGuid());
-			lEvent.EventType = eEventType.Milestone;
-			lEvent.DueDate = new DateTime(2024, 4, 1);
-			lSubGroup.Events.Add(lEvent);
-			lEvent.ResponsibleContact = lContact;
-
-			Issue lIssue = (Issue)Interface.Instance.CreateObjectFromType(typeof(Issue), Guid.NewGuid());
-			lIssue.Name = "Supplier late";
-			lProject.Issues.Add(lIssue);
-			lIssue.ResponsibleContact = lContact;
-			lProject.ItemNamesCollection.Add("ActivityGroup", "Workstream");
-
-			MemoryStream lStream = new MemoryStream();
-			lProject.Save(lStream);
-			lStream.Position = 0;
-			Project lLoaded = Project.Load(lStream, new Action(() => { }));
-
-			Assert.Equal(lProject.TimelineRows.Count, lLoaded.TimelineRows.Count);
-			Assert.Same(lLoaded, lLoaded.TimelineRows[0].Parent);
-			ActivityGroup lLoadedGroup = lLoaded.ActivityGroups[1];
-			Assert.Equal("Build", lLoadedGroup.Title);
-			Assert.Same(lLoaded, lLoadedGroup.Parent);
-			Assert.Same(lLoaded.TimelineRows[1], lLoadedGroup.TimelineRow);
-			Assert.Equal("Ann Other", lLoadedGroup.ResponsibleContact.Name);
-			Assert.Same(lLoaded.Contacts[1], lLoadedGroup.ResponsibleContact);
-
-			SubActivityGroup lLoadedSubGroup = lLoadedGroup.SubActivityGroups[0];
-			Assert.Same(lLoadedGroup, lLoadedSubGroup.ActivityGroup);
-			Event lLoadedEvent = lLoadedSubGroup.Events[0];
-			Assert.Same(lLoadedSubGroup, lLoadedEvent.SubActivityGroup);
-			Assert.Equal(eEventType.Milestone, lLoadedEvent.EventType);
-			Assert.Same(lLoadedGroup.ResponsibleContact, lLoadedEvent.ResponsibleContact);
-
-			Assert.Equal(new string[] { "Second", "First" }, new string[] { lLoadedGroup.Bullets[0].Text, lLoadedGroup.Bullets[1].Text });
-			Assert.Equal(new int[] { 1, 0 }, new int[] { lLoadedGroup.Bullets[0].SortOrder, lLoadedGroup.Bullets[1].SortOrder });
-			Assert.Same(lLoadedGroup, lLoadedGroup.Bullets[0].Parent);
-
-			Issue lLoadedIssue = lLoaded.Issues[0];
-			Assert.Equal("Supplier late", lLoadedIssue.Name);
-			Assert.Same(lLoaded, lLoadedIssue.Project);
-			Assert.Same(lLoadedGroup.ResponsibleContact, lLoadedIssue.ResponsibleContact);
-			Assert.Equal("Workstream", lLoaded.ItemNamesCollection["ActivityGroup"]);
-			Assert.True(lLoaded.EventsRoot.Contains(lLoadedEvent));
-		}
-
 		[Fact]
 		public void AnEventAddedToAnotherSubGroupLeavesTheFirstAndDestroyingASubGroupUnlinksItsEvents()
 		{

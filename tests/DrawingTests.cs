@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using TalraBex.Common;
 using TalraBex.Utils.DrawItems;
 using Xunit;
@@ -23,12 +24,25 @@ namespace TalraBex.Tests
 		}
 
 		[Fact]
-		public void PerformanceGraphicsGivesTheIconOfEachValueFromTheChosenSet()
+		public void PerformanceGraphicsPaintsASquareOfEachValuesColourLeftToRight()
 		{
-			Assert.Equal(PerformanceGraphics.ePerformanceImageType.Thumbs, PerformanceGraphics.CurrentImageType);
-			Image[] lImages = { PerformanceGraphics.NoneImage, PerformanceGraphics.GoodImage, PerformanceGraphics.NeutralImage, PerformanceGraphics.BadImage };
+			using (Form lForm = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Location = Point.Empty })
+			{
+				Label lLabel = new Label { Size = new Size(100, 20) };
+				lForm.Controls.Add(lLabel);
+				lForm.Show();
+				Application.DoEvents();
+				PerformanceGraphics.RenderImagesToLabel(lLabel, PerformanceGraphics.CurrentImageType);
 
-			Assert.Equal(4, lImages.Where(i => i != null).Distinct().Count());
+				// A label 20 high gives squares 19 wide, 25 apart; the icons over them are blank placeholders.
+				Bitmap lPainted = new Bitmap(lLabel.Width, lLabel.Height);
+				using (Graphics lGraphics = Graphics.FromImage(lPainted))
+				{
+					lGraphics.CopyFromScreen(lLabel.PointToScreen(Point.Empty), Point.Empty, lPainted.Size);
+				}
+				Color[] lColours = { PerformanceGraphics.NoneColour, PerformanceGraphics.GoodColour, PerformanceGraphics.NeutralColour, PerformanceGraphics.BadColour };
+				Assert.Equal(lColours.Select(c => c.ToArgb()), Enumerable.Range(0, 4).Select(i => lPainted.GetPixel(9 + 25 * i, 9).ToArgb()));
+			}
 		}
 
 		[Fact]

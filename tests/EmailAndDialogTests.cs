@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TalraBex.Common;
 using TalraBex.Common.Email;
@@ -31,9 +33,11 @@ namespace TalraBex.Tests
 		{
 			string lName = "Box" + Guid.NewGuid().ToString("N");
 			int lShown = 0;
+			Icon lIcon = null;
 			Func<DialogResult> lShow = () => WhileShown<SuppressibleMessageBox>(lBox =>
 			{
 				lShown++;
+				lIcon = (Icon)typeof(SuppressibleMessageBox).GetField("mIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lBox);
 				lBox.Controls.OfType<CheckBox>().Single(c => (DialogResult)c.Tag == DialogResult.No).Checked = true;
 				lBox.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick();
 			}, () => SuppressibleMessageBox.Show("Save changes?", "Title", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
@@ -43,6 +47,7 @@ namespace TalraBex.Tests
 			Assert.Equal((int)DialogResult.No, Config.Instance.ReadInt(lName, "MessageBoxSettings", int.MinValue));
 			Assert.Equal(DialogResult.No, lShow());
 			Assert.Equal(1, lShown);
+			Assert.Same(SystemIcons.Question, lIcon);
 		}
 
 		[Fact]
@@ -63,8 +68,15 @@ namespace TalraBex.Tests
 		public void UserActivityHookStartsAndStops()
 		{
 			UserActivityHook lHook = new UserActivityHook();
+			Func<string, int> lHandle = xiName => (int)typeof(UserActivityHook).GetField(xiName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lHook);
 			lHook.Stop();
 			lHook.Start();
+			Assert.NotEqual(0, lHandle("mMouseHookHandle"));
+			Assert.NotEqual(0, lHandle("mKeyHookHandle"));
+			lHook.Stop();
+			Assert.Equal(0, lHandle("mMouseHookHandle"));
+			Assert.Equal(0, lHandle("mKeyHookHandle"));
+			// A second Stop has no hooks left to remove, so it raises no Win32Exception.
 			lHook.Stop();
 		}
 

@@ -75,16 +75,23 @@ namespace TalraBex.Tests
 			SubActivityGroup lSubGroup = Create<SubActivityGroup>();
 			lGroup.SubActivityGroups.Add(lSubGroup);
 			Event lEvent = Create<Event>();
+			lEvent.EventType = eEventType.Action;
 			lEvent.DueDate = new DateTime(2024, 4, 1);
 			lSubGroup.Events.Add(lEvent);
 			lEvent.ResponsibleContact = lContact;
-			Bullet lBullet = Create<Bullet>();
-			lBullet.Type = eBulletType.KeyIssue;
-			lBullet.Text = "Supplier late";
-			lGroup.Bullets.Add(lBullet);
+			foreach (string lText in new string[] { "Second", "Supplier late" })
+			{
+				Bullet lBullet = Create<Bullet>();
+				lBullet.Type = eBulletType.KeyIssue;
+				lBullet.Text = lText;
+				lGroup.Bullets.Add(lBullet);
+			}
+			// Moving the last bullet to the top renumbers the others of its type.
+			lGroup.Bullets[1].SortOrder = 0;
 			Issue lIssue = Create<Issue>();
 			lProject.Issues.Add(lIssue);
 			lIssue.ResponsibleContact = lContact;
+			lProject.ItemNamesCollection.Add("ActivityGroup", "Workstream");
 			TimelineControlState lTimeline = (TimelineControlState)lProject.ViewState(eViewType.Timeline).GetControlState(eControlType.TimelineViewTimeline);
 			lTimeline.ShowProjectMeetings = true;
 
@@ -96,10 +103,23 @@ namespace TalraBex.Tests
 			Assert.True(lCalledBack);
 			Assert.NotSame(lProject, lLoaded);
 			Assert.Equal(Xml(File.ReadAllText(lPath)), Xml(lLoaded));
-			Event lLoadedEvent = lLoaded.ActivityGroups[1].SubActivityGroups[0].Events[0];
+			ActivityGroup lLoadedGroup = lLoaded.ActivityGroups[1];
+			Assert.Same(lLoaded, lLoadedGroup.Parent);
+			Assert.Same(lLoaded.TimelineRows[1], lLoadedGroup.TimelineRow);
+			Assert.Same(lLoaded.Contacts[1], lLoadedGroup.ResponsibleContact);
+			SubActivityGroup lLoadedSubGroup = lLoadedGroup.SubActivityGroups[0];
+			Assert.Same(lLoadedGroup, lLoadedSubGroup.ActivityGroup);
+			Event lLoadedEvent = lLoadedSubGroup.Events[0];
+			Assert.Same(lLoadedSubGroup, lLoadedEvent.SubActivityGroup);
+			Assert.Equal(eEventType.Action, lLoadedEvent.EventType);
 			Assert.Same(lLoaded.Contacts[1], lLoadedEvent.ResponsibleContact);
+			Assert.True(lLoaded.EventsRoot.Contains(lLoadedEvent));
+			Assert.Same(lLoaded, lLoaded.Issues[0].Project);
 			Assert.Same(lLoaded.Contacts[1], lLoaded.Issues[0].ResponsibleContact);
-			Assert.Equal("Supplier late", lLoaded.ActivityGroups[1].Bullets[0].Text);
+			Assert.Equal(new string[] { "Second", "Supplier late" }, new string[] { lLoadedGroup.Bullets[0].Text, lLoadedGroup.Bullets[1].Text });
+			Assert.Equal(new int[] { 1, 0 }, new int[] { lLoadedGroup.Bullets[0].SortOrder, lLoadedGroup.Bullets[1].SortOrder });
+			Assert.Same(lLoadedGroup, lLoadedGroup.Bullets[0].Parent);
+			Assert.Equal("Workstream", lLoaded.ItemNamesCollection["ActivityGroup"]);
 			Assert.True(((TimelineControlState)lLoaded.ViewState(eViewType.Timeline).GetControlState(eControlType.TimelineViewTimeline)).ShowProjectMeetings);
 
 			// Another user saves over the file: ours must not overwrite theirs.

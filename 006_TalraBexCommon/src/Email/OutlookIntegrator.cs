@@ -27,7 +27,7 @@ namespace TalraBex.Common.Email
 		public const uint PR_MOBILE_TELEPHONE_NUMBER = (uint) 0x3a1c001f; //The mobile telephone number for the object. 
 		public const uint PR_POSTAL_ADDRESS = (uint) 0x3A15001F; //The preferred address for a contact. 
 		public const uint PR_POSTAL_CODE = (uint) 0x3A2A001F; //The postal code in the home address for the person. 
-		public const uint PR_TITLE = (uint) 0x3A15001F; //The person's title. 
+		public const uint PR_TITLE = (uint) 0x3A17001F; //The person's title. 
 		public const uint PR_DEPARTMENT_NAME = (uint) 0x3A18001F; //The business department where the person works. 
 		public const uint PR_SMTP = (uint) 0x39FE001F; //The email address. 
 

@@ -565,6 +565,7 @@ namespace TalraBex.Common.MessageBox
 				xiTitle, 
 				xiText, 
 				xiButtonsToShow, 
+				xiIcon, 
 			    xiCheckBoxesToShow, 
                 xiDefaultButton, 
                 xiMessageBoxName))

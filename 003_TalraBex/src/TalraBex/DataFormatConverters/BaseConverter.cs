@@ -162,7 +162,18 @@ namespace TalraBex.DataFormatConverters
 			// Listed columns go to their index in the list and all others follow in their old
 			// order. This relies on each listed column appearing at most once in Columns; a listed
 			// column the grid lacks is dropped from the list first, so it leaves no slot.
-			foreach(GridControlState.eColumnName name in orderedVisibleColumns.ToArray()) if(!Array.Exists(gcsAGSumm.Columns, c => c.ColumnName == name)) orderedVisibleColumns.Remove(name);
+			ArrayList gridColumns = new ArrayList();
+			foreach(GridControlState.ColumnLayoutData clData in gcsAGSumm.Columns)
+			{
+				gridColumns.Add(clData.ColumnName);
+			}
+			foreach(GridControlState.eColumnName name in orderedVisibleColumns.ToArray())
+			{
+				if(!gridColumns.Contains(name))
+				{
+					orderedVisibleColumns.Remove(name);
+				}
+			}
 			GridControlState.ColumnLayoutData[] rearrangedColumns = new GridControlState.ColumnLayoutData[gcsAGSumm.Columns.Length];
 			int index = orderedVisibleColumns.Count;
 			foreach(GridControlState.ColumnLayoutData clData in gcsAGSumm.Columns)
