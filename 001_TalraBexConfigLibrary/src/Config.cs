@@ -333,8 +333,8 @@ namespace TalraBex.ConfigLibrary {
 				RegistryKey lRegistryKey = xiRootKey.OpenSubKey(lKey, false);
 
 				if (lRegistryKey == null) {
-					// Falls back to creating the key when reading it read-only finds nothing.
-					lRegistryKey = xiRootKey.CreateSubKey(lKey);
+					// A missing key holds no value, so the lookup finds nothing here.
+					return null;
 				}
 
 				lRegistryObject = lRegistryKey.GetValue(xiName, null);
