@@ -2086,7 +2086,11 @@ namespace TalraBex.ConfigLibrary
             {
                 get
                 {
-                    int value = Config.Instance.ReadInt("PrintBorderColour", "", -16777216);
+                    int value;
+                    if (mPrintBorderCache != null)
+                        value = mPrintBorderCache.Value;
+                    else
+                        value = Config.Instance.ReadInt("PrintBorderColour", "", -16777216);
                     return System.Drawing.Color.FromArgb(value);
                 }
                 set
@@ -2535,7 +2539,7 @@ namespace TalraBex.ConfigLibrary
             {
                 get
                 {
-                    int value = Config.Instance.ReadInt("GridHeaderColour", "", -2236963);
+                    int value = Config.Instance.ReadInt("GridSecondRowHighlight", "", -2236963);
 
                     return System.Drawing.Color.FromArgb(value);
                 }
