@@ -701,8 +701,8 @@ namespace TalraBex
                     /// </summary>
                     public const FontStyle ITEM_STYLE = FontStyle.Regular;
                     public const string ITEM_TEXT = "Default";
-                    public const float ITEM_MAX_SCALE = 10F;
-                    public const float ITEM_MIN_SCALE = 50F;
+                    public const float ITEM_MAX_SCALE = 50F;
+                    public const float ITEM_MIN_SCALE = 10F;
                     public const int ITEM_X = 0;
                     public const int ITEM_Y = 0;
                 }
