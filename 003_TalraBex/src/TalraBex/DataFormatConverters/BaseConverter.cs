@@ -466,19 +466,19 @@ namespace TalraBex.DataFormatConverters
 			}
 			else if(xiToType == typeof(string) && xiValue != null && xiValue.GetType() == typeof(bool))
 			{
-				// Written as "1"/"0"; reading back uses bool.Parse, which accepts only
-				// "True"/"False" in any case, so "1" or "0" would throw there.
+				// Written as "1"/"0"; reading back accepts "1"/"0" as well as "True"/"False" in
+				// any case.
 				return ((bool)xiValue ? "1" : "0"); // Exceptional Case Where we store a lot of bool as strings
 			}
 			else if(xiToType == typeof(bool) && xiValue != null && xiValue.GetType() == typeof(string))
 			{
-				return bool.Parse((string)xiValue); // Exceptional Case Where we store a lot of bool as strings
+				return ((string)xiValue == "1" || ((string)xiValue != "0" && bool.Parse((string)xiValue))); // Exceptional Case Where we store a lot of bool as strings
 			}
 			else if(xiValue.GetType() == typeof(DateTime) && (DateTime)xiValue == DateTime.MinValue)
 			{
 				return null;
 			}
-			else if(xiToType == typeof(DateTime) && xiValue != null)
+			else if(xiToType == typeof(DateTime) && xiValue != null && xiValue.GetType() != typeof(DateTime))
 			{
 				return DateTime.MinValue;
 			}
