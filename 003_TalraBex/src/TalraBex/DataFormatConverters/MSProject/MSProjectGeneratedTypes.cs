@@ -45,7 +45,7 @@ namespace TalraBex.DataFormatConverters.MSProject {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool StartSpecified;
 
-        [Conversion("BaselineStartDate",
+        [Conversion("BaselineEndDate",
     ApplyToType=typeof(TalraBex.DataModel.Objects.ActivityGroup))]
         [Conversion("BaselineDueDate",
     ApplyToType=typeof(TalraBex.DataModel.Objects.Event))]
