@@ -77,7 +77,19 @@ namespace TalraBex.DataModel
 				if (mParent != value)
 				{
 					mParent = value;
+					System.Collections.ArrayList lRemovedTypes = new System.Collections.ArrayList();
+					foreach (IBulletRO lOldBullet in mBullets)
+					{
+						if (!lRemovedTypes.Contains(lOldBullet.Type))
+						{
+							lRemovedTypes.Add(lOldBullet.Type);
+						}
+					}
 					ClearBullets();
+					if (lRemovedTypes.Count > 0)
+					{
+						OnProjectBulletsChanged(new ProjectBulletsChangedArgs((eBulletType[])lRemovedTypes.ToArray(typeof(eBulletType)), eBulletChangeType.Remove));
+					}
 					if (mParent is Project)
 					{
 						// A failed cast to BulletCollection gives null, which AddRange ignores.
