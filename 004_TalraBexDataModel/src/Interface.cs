@@ -105,6 +105,7 @@ namespace TalraBex.DataModel
 			set
 			{
 				mCurrentFilePath = value;
+				mAutoSavePath = null;
 				if (Instance.OnFilenameChanged != null)
 				{
 					Instance.OnFilenameChanged(this, new EventArgs());
