@@ -209,8 +209,8 @@ namespace TalraBex.DataModel
             {
                 get
                 {
-                    // No null check on Project here, so this throws when no project is loaded.
-                    return Project.ProjectCustomFontColour.IsEmpty == false;
+                    // With no project loaded, no custom font colour is set.
+                    return (Project != null) && (Project.ProjectCustomFontColour.IsEmpty == false);
                 }
             }
 
