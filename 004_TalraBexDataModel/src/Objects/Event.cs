@@ -1248,9 +1248,9 @@ namespace TalraBex.DataModel.Objects
 		{
 			if (obj is Event)
 			{
-				// This event must have a description. If the other event has none, it sorts before
-				// this one.
-				return this.DescriptionText.CompareTo(((Event)obj).DescriptionText);
+				// Either event may lack a description. An event with none sorts before one that
+				// has one.
+				return string.Compare(this.DescriptionText, ((Event)obj).DescriptionText);
 			}
 			else
 			{
