@@ -64,6 +64,7 @@ namespace TalraBex.DataModel.Objects {
 			int lId;
 
 			// Update any report activity groups that are in the report but changed in the project
+			if(ActivityGroups != null)
 			foreach(IReportActivityGroupRO lActivityGroup in ActivityGroups) {
 
 				// cast
