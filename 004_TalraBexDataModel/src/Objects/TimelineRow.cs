@@ -422,7 +422,7 @@ namespace TalraBex.DataModel.Objects
 				return null;
 			}
 
-			lRetVal = FirstAvailableRow(lStart, lEnd, lCurrentRow, xiUnhiddenGroups, null, xiRowType, null);
+			lRetVal = FirstAvailableRow(lStart, lEnd, lCurrentRow, xiUnhiddenGroups, xiActivityGroup, xiRowType, null);
 
 			Trace.Write(eTraceLevel.Verbose, "Exit: TimlineRow.FirstAvailableRow()");
 			return lRetVal;
