@@ -797,11 +797,11 @@ namespace TalraBex.DataModel
 				}
 				// A requested value beyond the others is pulled in to follow the highest or
 				// precede the lowest, so no gap opens at either end.
-				if ( newValue > max )
+				if ( max >= min && newValue > max )
 				{
 					newValue = max + 1;
 				}
-				else if ( newValue < min )
+				else if ( max >= min && newValue < min )
 				{
 					newValue = min - 1;
 				}
