@@ -1,5 +1,6 @@
 using System.Collections;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Diagnostics;
 
@@ -135,11 +136,39 @@ namespace TalraBex.DataModel {
             using (FileStream vFileStream = new FileStream(xiFilename, FileMode.Open))
             {
                 BinaryFormatter vFormatter = new BinaryFormatter();
+                vFormatter.Binder = new ScriptBinder();
                 vDeSerialisedObject = vFormatter.Deserialize(vFileStream);
                 vFileStream.Close();
             }
 
             return vDeSerialisedObject as ArrayList;
+        }
+
+        /// <summary>
+        /// Limits the types that may be read back from a command file
+        /// </summary>
+        private sealed class ScriptBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type vType = Type.GetType(typeName + ", " + assemblyName, false);
+                if (vType != null)
+                {
+                    Type vElement = vType;
+                    while (vElement.HasElementType)
+                    {
+                        vElement = vElement.GetElementType();
+                    }
+                    if (vElement == typeof(ArrayList) || vElement == typeof(string) || vElement == typeof(decimal) ||
+                        vElement == typeof(DateTime) || vElement == typeof(Guid) || vElement == typeof(TalraBex.Common.Pair) ||
+                        vElement.FullName == "System.UnitySerializationHolder" || vElement.IsPrimitive || vElement.IsEnum ||
+                        vElement.Assembly == typeof(ScriptCommand).Assembly || vElement.Assembly == typeof(eScriptCommand).Assembly)
+                    {
+                        return vType;
+                    }
+                }
+                throw new SerializationException("Unexpected type in script file: " + typeName);
+            }
         }
 
         /// <summary>
