@@ -191,10 +191,10 @@ namespace TalraBex.DataModel.UIState
 			}
 			set
 			{
-				if ( mActivityGroup != null )
+				if ( mActivityGroup != null && value != mActivityGroup )
 				{
-					// The handler is removed before the equality check, so assigning the same
-					// group again leaves it unsubscribed.
+					// The handler is removed only when the group changes, so assigning the same
+					// group again keeps it subscribed.
 					mActivityGroup.ValueChangedHandlerRemove(AGPropertiesChanged);
 				}
 				if ( value != mActivityGroup )
