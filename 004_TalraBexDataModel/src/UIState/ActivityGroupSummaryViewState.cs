@@ -213,6 +213,7 @@ namespace TalraBex.DataModel.UIState
 
             return new GridControlState.ColumnLayoutData[]{  
                                                             actGroupTitle
+                                                            , timelineOrder
                                                             , objectives
                                                             , keyIssues
                                                             , deliverables
