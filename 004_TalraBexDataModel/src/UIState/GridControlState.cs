@@ -804,9 +804,12 @@ namespace TalraBex.DataModel.UIState
                 // below needs the previous value.
                 base.SortOrder = value;
 
-                if (oldOrder == null && value != null)
+                if (oldOrder == null || value == null)
                 {
-                    ResetCurrentUserDefinedSortOrder();
+                    if (value != null)
+                    {
+                        ResetCurrentUserDefinedSortOrder();
+                    }
 
                 }
                 else if (oldOrder.Length != value.Length)
