@@ -41,8 +41,8 @@ namespace TalraBex.DataModel.UIState
 			// A zero ratio and the header font sizes from CustomSettings are the starting values
 			// for this header type.
 			mSlideTitleHeightRatio = (float)0;
-			mTitleLabelFontSize = CustomSettings.Font.Header.TitleSize;
-			mTitleTextFontSize = CustomSettings.Font.Header.TitleLabelSize;
+			mTitleLabelFontSize = CustomSettings.Font.Header.TitleLabelSize;
+			mTitleTextFontSize = CustomSettings.Font.Header.TitleSize;
 			mStatusFontSize = CustomSettings.Font.Header.StatusSize;
 			mControlType = eControlType.ActivityGroupDetail;
 

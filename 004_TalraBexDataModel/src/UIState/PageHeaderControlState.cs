@@ -35,8 +35,8 @@ namespace TalraBex.DataModel.UIState
 			Trace.Write(eTraceLevel.INFORMATIV, "Entry: PageHeaderControlState.PageHeaderControlState()");
 
 			mSlideTitleHeightRatio = 0.05f;
-			mTitleLabelFontSize = CustomSettings.Font.Header.TitleSize; 
-			mTitleTextFontSize = CustomSettings.Font.Header.TitleLabelSize; 
+			mTitleLabelFontSize = CustomSettings.Font.Header.TitleLabelSize; 
+			mTitleTextFontSize = CustomSettings.Font.Header.TitleSize; 
 			mStatusFontSize = CustomSettings.Font.Header.StatusSize;
 
 			Trace.Write(eTraceLevel.INFORMATIV, "Exit: PageHeaderControlState.PagehHeaderControlState()");
