@@ -77,22 +77,28 @@ namespace TalraBex.Utils.DrawItems
             mSymbolBorderColour = CustomSettings.Colours.DefaultItemBorder;
             mSymbolBorderWidth = 2;
             mMaxSymbolScale = 10;
-            // The minimum scale default is above the maximum. See the clamp in ScaleSymbol for
-            // which one wins.
-            mMinSymbolScale = 50;
+            // The minimum scale default sets no lower limit, so by default the clamp in
+            // ScaleSymbol only caps the scale at the maximum.
+            mMinSymbolScale = 0;
   
             Trace.Trace.Write(eTraceLevel.Brief, "Exit: ItemDrawDetailsBase.ItemDrawDetailsBase()");
         }
 
         /// <summary>
         /// Copy constructor. The source must have mSymbol and mItemShape set, meaning it has been
-        /// laid out, or the copy throws. mStartDate, mDelta, mShowDelta, mDeltaPosition,
-        /// mDateFontSize, mDrawDateText and mDateTextColour are not copied.
+        /// laid out, or the copy throws. The date and delta settings are copied too.
         /// </summary>
         public ItemDrawDetailsBase(ItemDrawDetailsBase xiItemDrawDetailsBase)
         {
             Trace.Trace.Write(eTraceLevel.Brief, "Entry: ItemDrawDetailsBase.ItemDrawDetailsBase()");
             this.mDayWidth = xiItemDrawDetailsBase.mDayWidth;
+            this.mStartDate = xiItemDrawDetailsBase.mStartDate;
+            this.mDelta = xiItemDrawDetailsBase.mDelta;
+            this.mShowDelta = xiItemDrawDetailsBase.mShowDelta;
+            this.mDeltaPosition = xiItemDrawDetailsBase.mDeltaPosition;
+            this.mDateFontSize = xiItemDrawDetailsBase.mDateFontSize;
+            this.mDrawDateText = xiItemDrawDetailsBase.mDrawDateText;
+            this.mDateTextColour = xiItemDrawDetailsBase.mDateTextColour;
             this.mDateRectangle = new RectangleF(xiItemDrawDetailsBase.mDateRectangle.X, xiItemDrawDetailsBase.mDateRectangle.Y,
                 xiItemDrawDetailsBase.mDateRectangle.Width, xiItemDrawDetailsBase.mDateRectangle.Height);
             this.mBounds = new SizeF(xiItemDrawDetailsBase.mBounds);
