@@ -61,8 +61,10 @@ namespace TalraBex.Utils.Trace
     /// </summary>
     public override void Close()
     {
-      mStreamWriter.Flush();
-      mStreamWriter.Close();
+      if (mStreamWriter != null) {
+        mStreamWriter.Flush();
+        mStreamWriter.Close();
+      }
       base.Close();
     }
 
@@ -71,7 +73,9 @@ namespace TalraBex.Utils.Trace
     /// </summary>
     public override void Flush()
     {
-      mStreamWriter.Flush();
+      if (mStreamWriter != null) {
+        mStreamWriter.Flush();
+      }
       base.Flush();
     }
 
