@@ -325,6 +325,6 @@ namespace TalraBex.Common {
         /// Defaults to Sunday (0) until set.
         /// </summary>
         private static DayOfWeek mFirstDayInWorkingWeek;
-        private static int mLCID;
+        private static int mLCID = CultureInfo.CurrentCulture.LCID;
     }
 }
