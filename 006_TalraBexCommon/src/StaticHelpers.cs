@@ -153,19 +153,18 @@ namespace TalraBex.Common
 		}
 
 		/// <summary>
-		/// The body is the same as StartsOnDayBeforeDate, so this also returns the day on or before
-		/// xiDate.
+		/// Goes forward to the next xiDayOfWeek on or after xiDate.
 		/// </summary>
 		public static DateTime StartsOnDayAfterDate( DayOfWeek xiDayOfWeek, DateTime xiDate )
 		{
 			Trace.Write( eTraceLevel.TRACELEVEL_HIGH, "Entry: StaticHelper.StartsOnDayAfterDate()" );
-			int lDaysDifference = (int) xiDate.DayOfWeek - (int) xiDayOfWeek;
+			int lDaysDifference = (int) xiDayOfWeek - (int) xiDate.DayOfWeek;
 			if( lDaysDifference < 0 )
 			{
 				lDaysDifference = 7 + lDaysDifference;
 			}
 			Trace.Write( eTraceLevel.TRACELEVEL_HIGH, "Entry: StaticHelper.StartsOnDayAfterDate()" );
-			return xiDate.AddDays( -lDaysDifference );
+			return xiDate.AddDays( lDaysDifference );
 		}
 
 		public static string TruncateTextForLabel( string xiText, Label xiLabel )
