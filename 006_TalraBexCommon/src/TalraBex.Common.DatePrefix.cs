@@ -115,6 +115,23 @@ namespace TalraBex.Common
             }
             return false;
         }
+
+        /// <summary>
+        /// Serves as a hash function for a particular type, consistent with <see cref="Equals"/>.
+        /// </summary>
+        /// <returns>
+        /// A hash code for the current <see cref="T:System.Object"/>.
+        /// </returns>
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int lHash = (Prefix != null) ? Prefix.GetHashCode() : 0;
+                lHash = (lHash * 397) ^ Type.GetHashCode();
+                lHash = (lHash * 397) ^ ((DisplayText != null) ? DisplayText.GetHashCode() : 0);
+                return lHash;
+            }
+        }
         #endregion  
     }
 }
