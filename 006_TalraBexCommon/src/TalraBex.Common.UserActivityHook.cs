@@ -82,16 +82,16 @@ namespace TalraBex.Common
         // Declaring Global objects
         private int mMouseHookHandle = 0;
         /// <summary>
-        /// Static so the delegate passed to native code is not collected while the hook is live.
-        /// All instances share it, and each Start that installs a hook replaces it.
+        /// Held by the instance so the delegate passed to native code is not collected while the hook is live.
+        /// Each instance keeps its own, and each Start that installs a hook replaces it.
         /// </summary>
-        private static HookProc mMouseHookProcedure;
+        private HookProc mMouseHookProcedure;
 
         /// <summary>
         /// A value of 0 means no keyboard hook is installed. Start and Stop both test for it.
         /// </summary>
         private int mKeyHookHandle = 0;
-        private static HookProc mKeyHookProcedure;
+        private HookProc mKeyHookProcedure;
 
         /// <summary>
         /// SetLastError lets Marshal.GetLastWin32Error report why a zero handle came back.
@@ -188,7 +188,7 @@ namespace TalraBex.Common
             // install Mouse hook only if it is not installed
             if (mMouseHookHandle == 0)
             {
-                // Kept in a static field to avoid GC to clean it up.
+                // Kept in a field to avoid GC to clean it up.
                 mMouseHookProcedure = new HookProc(MouseHookProc);
 
                 // A zero module handle with a thread id installs a hook for this thread only. If
@@ -217,7 +217,7 @@ namespace TalraBex.Common
             // install Keyboard hook only if it is not installed
             if (mKeyHookHandle == 0)
             {
-                // Kept in a static field to avoid GC to clean it up.
+                // Kept in a field to avoid GC to clean it up.
                 mKeyHookProcedure = new HookProc(KeyHookProc);
                 // Failure here also undoes the mouse hook installed just above, so the object is
                 // never left half hooked.
@@ -402,7 +402,7 @@ namespace TalraBex.Common
             {
                 // Bit 31 of lParam is the transition state, and 0 means the key is going down. For
                 // example, 0xC0000001 has bit 31 set, so it is a release and raises nothing.
-                bool lDown = (((int)xiLParam) & 0x80000000) == 0;
+                bool lDown = (((long)xiLParam) & 0x80000000) == 0;
 
                 if (lDown == true)
                 {
