@@ -68,11 +68,15 @@ namespace TalraBex.Common
 		{
 			Trace.Write(eTraceLevel.VERBOSE,"Entry: TalraBexException.WriteException()");
 			
-			bool wSourceExists = EventLog.SourceExists("Swiftlight");
-			if (!wSourceExists)
+			try
 			{
-				EventLog.CreateEventSource("Swiftlight","Application");
+				bool wSourceExists = EventLog.SourceExists("Swiftlight");
+				if (!wSourceExists)
+				{
+					EventLog.CreateEventSource("Swiftlight","Application");
+				}
 			}
+			catch (Exception) {}
 
 			EventLog wLog = new EventLog("Application");
 			wLog.Source = "Swiftlight";
