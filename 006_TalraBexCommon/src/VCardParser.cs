@@ -37,10 +37,15 @@ namespace TalraBex.Common
 				// reads the lines until the "END:VCARD" is met
 				bool lAgent = false;
 
-				// Keeps reading to the end of the file rather than stopping at END:VCARD, so any
-				// later cards in the file overwrite the fields.
+				// Stops at the END:VCARD of the first card, so later cards in the file are not read.
 				while( lLine != null )
 				{
+					// The first card has ended (an agent's END:VCARD is handled below)
+					if( !lAgent && lLine.ToUpper().StartsWith( "END:VCARD" ) )
+					{
+						break;
+					}
+
 					// Ignore the AGENT field for the moment.
 					if( lLine.ToUpper().StartsWith( "AGENT:" ) )
 					{
