@@ -954,6 +954,8 @@ namespace MspTool
                                         this.btnNext_Click(sender, e);
                                     }
                                 }
+                                this.SetupPanels();
+                                return;
                             }
 
                             break;
