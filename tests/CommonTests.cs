@@ -46,7 +46,7 @@ namespace TalraBex.Tests
 			File.WriteAllText(lFile, "BEGIN:VCARD\r\nVERSION:2.1\r\nFN:Ann Lee\r\nORG:Acme Ltd;Sales\r\nTITLE:Buyer\r\n" +
 				"TEL;WORK;VOICE:0113 111\r\nTEL;WORK;FAX:0113 222\r\nTEL;CELL;VOICE:07700 333\r\n" +
 				"ADR;WORK;ENCODING=QUOTED-PRINTABLE:;;1 High St=0D=0A=\r\nSuite 2;Leeds;;LS1 1AA\r\n" +
-				"EMAIL;PREF;INTERNET:ann@acme.example\r\nEND:VCARD\r\n");
+				"EMAIL;PREF;INTERNET:ann@acme.example\r\nEND:VCARD\r\nBEGIN:VCARD\r\nFN:Bob Roe\r\nTITLE:Driver\r\nEND:VCARD\r\n");
 			try
 			{
 				VCardParser lParser = new VCardParser(lFile);

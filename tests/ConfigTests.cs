@@ -16,6 +16,9 @@ namespace TalraBex.Tests
 
 			Assert.Equal("from app.config", Config.Instance.ReadString("AppSettingOnly", "Tests", "default", false));
 			Assert.Equal(7, Config.Instance.ReadInt("Missing" + lName, "Tests", 7));
+
+			CustomSettings.Colours.SecondHighlightRow = System.Drawing.Color.Teal;
+			Assert.Equal(System.Drawing.Color.Teal.ToArgb(), CustomSettings.Colours.SecondHighlightRow.ToArgb());
 		}
 	}
 }

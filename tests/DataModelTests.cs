@@ -21,6 +21,9 @@ namespace TalraBex.Tests
 			lGroup.SubActivityGroups.Add(lSecond);
 			Event lEvent = (Event)Interface.Instance.CreateObjectFromType(typeof(Event), Guid.NewGuid());
 			lFirst.Events.Add(lEvent);
+			// The only event takes the place in the action list that it is given.
+			lEvent.ActionListCurrentUDSO = 0;
+			Assert.Equal(0, lEvent.ActionListCurrentUDSO);
 
 			lSecond.Events.Add(lEvent);
 			Assert.Same(lSecond, lEvent.SubActivityGroup);

@@ -21,6 +21,11 @@ namespace TalraBex.Tests
 				Assert.True(lWithText > lSymbolOnly, lItem.GetType().Name);
 				Assert.True(lSymbolOnly > 0 || lItem is ContactDetails, lItem.GetType().Name);
 			}
+
+			// A copy of an item that shows its dates draws them as well.
+			MeetingDetails lDated = new MeetingDetails(false) { ShowDates = true };
+			lDated.BitmapImage();
+			Assert.True(Inked(((ItemDrawDetailsBase)lDated.Clone()).BitmapImage()) > 0);
 		}
 
 		[Fact]

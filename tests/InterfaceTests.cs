@@ -54,6 +54,17 @@ namespace TalraBex.Tests
 			Assert.Same(lProject.Contacts[0], lProcess.ResponsibleContact);
 			Assert.Equal(eTimelineRowType.ProjectProcess, lProcess.TimelineRow.Type);
 			Assert.Equal(1 + CustomSettings.Timeline.DefaultNoOfTimelineRows, lProject.TimelineRows.Count);
+
+			// A recorded script, with its ids and object types, reads back from its file.
+			string lScript = Path.Combine(NewFolder(), "script.bin");
+			ScriptCommand.ScriptingEnabled = true;
+			Interface.Instance.CreateNewProject(true, null);
+			Contact lContact = Create<Contact>();
+			ScriptCommand.FlushList(lScript);
+			ScriptCommand.ScriptingEnabled = false;
+			ArrayList lCommands = ScriptCommand.ReadList(lScript);
+			Assert.Equal(eScriptCommand.CreateNewProject, ((ScriptCommand)lCommands[0]).Command);
+			Assert.Equal(lContact.Guid, ((TalraBex.Common.Pair)((ScriptCommand)lCommands[lCommands.Count - 1]).Data).Second);
 		}
 
 		[Fact]
@@ -208,14 +219,18 @@ namespace TalraBex.Tests
 			Assert.Empty(Directory.GetFiles(lFolder, "~*"));
 			Assert.Empty(Config.Instance.AutoSaveFiles);
 
-			// A never-saved project is autosaved in the application's own folder.
+			// A never-saved project is autosaved in the application's own folder, and the next new
+			// project does not autosave over it.
 			Interface.Instance.CreateNewProject(true, null);
 			Interface.Instance.Autosave();
 			string lAutosavedNew = Assert.Single(Config.Instance.AutoSaveFiles);
-			Assert.True(File.Exists(lAutosavedNew));
+			Interface.Instance.CreateNewProject(true, null);
+			Interface.Instance.Autosave();
 			Interface.Instance.CleanAutoSave();
-			Assert.False(File.Exists(lAutosavedNew));
-			Assert.Empty(Config.Instance.AutoSaveFiles);
+			Assert.Equal(lAutosavedNew, Assert.Single(Config.Instance.AutoSaveFiles));
+			Assert.True(File.Exists(lAutosavedNew));
+			File.Delete(lAutosavedNew);
+			Config.Instance.RemoveAutoSaveFileFromRegistry(lAutosavedNew);
 		}
 	}
 }

@@ -31,6 +31,7 @@ namespace TalraBex.Tests
 			lColumns.Single(c => c.ColumnName == GridControlState.eColumnName.Comment).Visible = false;
 			lColumns.Single(c => c.ColumnName == GridControlState.eColumnName.Priority).Visible = true;
 			lGrid.Columns = lColumns;
+			lGrid.SortOrder = null;
 			foreach (eViewType lType in sViewTypes)
 			{
 				lProject.ViewState(lType);
