@@ -2056,7 +2056,7 @@ namespace TalraBex.DataModel.Objects
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
                 try
                 {
-                    ((BinaryFormatter)binaryFormatter).AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+                    binaryFormatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
                     Hashtable controlStates = (Hashtable)binaryFormatter.Deserialize(ms);
                     foreach (DictionaryEntry de in controlStates)
                     {
