@@ -1038,8 +1038,8 @@ namespace MspTool
             int aActivityGroups = 0;
             int aEvents = 0;
             int aMileStones = 0;
-            int aMaxActivityGroups = 100;
-            int aMaxEvents = 1000;
+            int aMaxActivityGroups = TalraBex.Constants.Settings.Application.DATAMODEL_MAX_ACTIVITYGROUPS;
+            int aMaxEvents = TalraBex.Constants.Settings.Application.DATAMODEL_MAX_EVENTS;
 
             // With no cached project, every count stays zero, so the page reports that nothing
             // will be created.
