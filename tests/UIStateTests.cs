@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using TalraBex.DataModel;
 using TalraBex.DataModel.Objects;
 using TalraBex.DataModel.UIState;
@@ -68,6 +71,32 @@ namespace TalraBex.Tests
 				lHeader.HeightRatio += 0.1f;
 				Assert.Equal(lHeight - 0.1f, lBackTimeline.HeightRatio, 4);
 			}
+
+			// A blob that holds a type the states are not written with is refused before that type is made.
+			byte[] lForeign = Blob(new ArrayList { new Foreign() });
+			lCopy.ViewStateSerialisable = lForeign;
+			lCopy.ControlStateSerialisable = lForeign;
+			lCopy.ViewState(eViewType.Timeline).ControlStateSerialisable = lForeign;
+			Assert.Equal(0, Foreign.sMade);
+		}
+
+		[Serializable]
+		private class Foreign
+		{
+			public static int sMade;
+
+			[OnDeserialized]
+			private void Made(StreamingContext xiContext)
+			{
+				sMade++;
+			}
+		}
+
+		private static byte[] Blob(object xiGraph)
+		{
+			MemoryStream lStream = new MemoryStream();
+			new BinaryFormatter().Serialize(lStream, xiGraph);
+			return lStream.ToArray();
 		}
 	}
 }

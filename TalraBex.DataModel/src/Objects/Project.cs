@@ -2015,6 +2015,7 @@ namespace TalraBex.DataModel.Objects
                 MemoryStream ms = new MemoryStream(value);
                 BinaryFormatter binaryFormatter = new BinaryFormatter();
                 binaryFormatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+                binaryFormatter.Binder = new ViewState.StateBinder();
                 try
                 {
                     ViewState[] states = (ViewState[])binaryFormatter.Deserialize(ms);
@@ -2057,6 +2058,7 @@ namespace TalraBex.DataModel.Objects
                 try
                 {
                     binaryFormatter.AssemblyFormat = System.Runtime.Serialization.Formatters.FormatterAssemblyStyle.Simple;
+                    binaryFormatter.Binder = new ViewState.StateBinder();
                     Hashtable controlStates = (Hashtable)binaryFormatter.Deserialize(ms);
                     foreach (DictionaryEntry de in controlStates)
                     {

@@ -190,6 +190,7 @@ namespace TalraBex.DataModel.UIState
 				BinaryFormatter formatter = new BinaryFormatter();
 
 				formatter.AssemblyFormat = FormatterAssemblyStyle.Simple;
+				formatter.Binder = new StateBinder();
 
 				ControlState[] readState = new ControlState[0];
 
@@ -292,6 +293,36 @@ namespace TalraBex.DataModel.UIState
 						}
 					}
 				}
+			}
+		}
+
+		/// <summary>
+		/// Limits the types that may be read back from the view and control state blobs of a
+		/// project file to those the states are written with.
+		/// </summary>
+		internal sealed class StateBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type vType = Type.GetType(typeName + ", " + assemblyName, false);
+				if (vType != null)
+				{
+					Type vElement = vType;
+					while (vElement.HasElementType)
+					{
+						vElement = vElement.GetElementType();
+					}
+					if (vElement.IsPrimitive || vElement.IsEnum || vElement == typeof(string) || vElement == typeof(decimal) ||
+						vElement == typeof(DateTime) || vElement == typeof(Guid) || vElement == typeof(ArrayList) ||
+						vElement == typeof(Hashtable) || vElement == typeof(System.Drawing.Color) || vElement == typeof(System.Drawing.Font) ||
+						typeof(System.Reflection.PropertyInfo).IsAssignableFrom(vElement) ||
+						vElement.FullName == "System.UnitySerializationHolder" || vElement.FullName == "System.Reflection.MemberInfoSerializationHolder" ||
+						vElement.Assembly == typeof(ViewState).Assembly || vElement.Assembly == typeof(TalraBex.Common.DatePrefix).Assembly)
+					{
+						return vType;
+					}
+				}
+				throw new SerializationException("Unexpected type in view state: " + typeName);
 			}
 		}
 		#endregion
