@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using TalraBex.DataModel;
 using TalraBex.DataModel.Objects;
 using TalraBex.DataModel.Objects.ReadOnly;
@@ -29,6 +30,19 @@ namespace TalraBex.Tests
 			Assert.Null(lGroup.ResponsibleContact);
 			Assert.Null(lEvent.ResponsibleContact);
 			Assert.Null(lContact.Project);
+		}
+
+		[Fact]
+		public void AContactReadFromAFileTakesItsSavedGuidAndIsNoLongerFoundByTheOneItWasMadeWith()
+		{
+			// The file reader makes the contact first and then gives it the guid that was saved.
+			Contact lContact = new Contact();
+			Guid lMadeWith = (Guid)typeof(DataObjectBase).GetField("mGuid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lContact);
+			Guid lSaved = Guid.NewGuid();
+			lContact.Guid = lSaved;
+
+			Assert.Same(lContact, DataObjectBase.DataObjectFromGuid(lSaved));
+			Assert.DoesNotContain(lMadeWith.ToString(), DataObjectBase.GuidsToString());
 		}
 
 		[Fact]

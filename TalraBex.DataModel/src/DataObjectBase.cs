@@ -287,6 +287,11 @@ namespace TalraBex.DataModel
             Guid lOldGuid = mGuid;
             mGuid = value;
 
+            // The old guid stops resolving to this object. A clone that copied it never held its entry.
+            if (mGuidLookup[lOldGuid] == this)
+            {
+              mGuidLookup.Remove(lOldGuid);
+            }
             DeleteGuidFromLookup();
             AddGuidToLookup();
 
