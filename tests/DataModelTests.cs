@@ -1,4 +1,5 @@
 using System;
+using TalraBex.Common;
 using TalraBex.DataModel;
 using TalraBex.DataModel.Collections;
 using TalraBex.DataModel.Collections.ReadOnly;
@@ -34,6 +35,10 @@ namespace TalraBex.Tests
 			Assert.Equal(0, lSecond.Events.Count);
 			Assert.False(lGroup.SubActivityGroups.Contains(lSecond));
 			Assert.False(lProject.SubActivityGroupsRoot.Contains(lSecond));
+
+			// A status that is not set reads as none, not as not started.
+			lEvent.Status = eStatus.Null;
+			Assert.Equal(eStatus.Null, lEvent.StatusText.Status);
 		}
 
 		[Fact]

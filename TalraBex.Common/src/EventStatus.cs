@@ -12,8 +12,8 @@ namespace TalraBex.Common
 		#region Public Static Properties
 
 		/// <summary>
-		/// The Null status wraps eStatus.NotStarted, so it compares equal to NotStarted and its
-		/// text is the Not Started string rather than StatusNullText.
+		/// The Null status wraps eStatus.Null, the value of an unset status; its text is
+		/// StatusNullText.
 		/// </summary>
 		public static EventStatus Null
 		{
@@ -283,7 +283,7 @@ namespace TalraBex.Common
 
 		private eStatus mStatus;
 
-		private static EventStatus mNull = new EventStatus( eStatus.NotStarted );
+		private static EventStatus mNull = new EventStatus( eStatus.Null );
 		private static EventStatus mNotStarted = new EventStatus( eStatus.NotStarted );
 		private static EventStatus mInProgress = new EventStatus( eStatus.InProgress );
 		private static EventStatus mCompleted = new EventStatus( eStatus.Completed );
