@@ -34,20 +34,29 @@ namespace TalraBex.Tests
 			string lName = "Box" + Guid.NewGuid().ToString("N");
 			int lShown = 0;
 			Icon lIcon = null;
+			bool lRowsInside = true;
 			Func<DialogResult> lShow = () => WhileShown<SuppressibleMessageBox>(lBox =>
 			{
 				lShown++;
 				lIcon = (Icon)typeof(SuppressibleMessageBox).GetField("mIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lBox);
-				lBox.Controls.OfType<CheckBox>().Single(c => (DialogResult)c.Tag == DialogResult.No).Checked = true;
+				// A text taller than the screen is cut short, and the rows below it stay in the box.
+				lRowsInside &= lBox.Controls.OfType<ButtonBase>().All(c => c.Bottom <= lBox.ClientSize.Height);
+				// The first time the box is ticked and unticked again, so no answer is kept.
+				CheckBox lNo = lBox.Controls.OfType<CheckBox>().Single(c => (DialogResult)c.Tag == DialogResult.No);
+				lNo.Checked = true;
+				lNo.Checked = lShown > 1;
 				lBox.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.No).PerformClick();
-			}, () => SuppressibleMessageBox.Show("Save changes?", "Title", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
+			}, () => SuppressibleMessageBox.Show(string.Join("\n", Enumerable.Repeat("Save changes?", 200)), "Title", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
 				new[] { DialogResult.Yes, DialogResult.No }, DialogResult.Yes, lName, "", "", ""));
 
 			Assert.Equal(DialogResult.No, lShow());
+			Assert.Equal(int.MinValue, Config.Instance.ReadInt(lName, "MessageBoxSettings", int.MinValue));
+			Assert.Equal(DialogResult.No, lShow());
 			Assert.Equal((int)DialogResult.No, Config.Instance.ReadInt(lName, "MessageBoxSettings", int.MinValue));
 			Assert.Equal(DialogResult.No, lShow());
-			Assert.Equal(1, lShown);
+			Assert.Equal(2, lShown);
 			Assert.Same(SystemIcons.Question, lIcon);
+			Assert.True(lRowsInside);
 		}
 
 		[Fact]

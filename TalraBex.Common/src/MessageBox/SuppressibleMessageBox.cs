@@ -494,6 +494,15 @@ namespace TalraBex.Common.MessageBox
                 // To opposite of mMaxHeight - calcHeight should be taken off the label's Height.
                 lblCaption.Height -= (calcHeight - mMaxHeight);
 
+                // The checkbox and button rows below the label move up by the same amount.
+                foreach (Control control in Controls)
+                {
+                    if (control != lblCaption)
+                    {
+                        control.Top -= (calcHeight - mMaxHeight);
+                    }
+                }
+
                 // Set the calculated Height to mMaxHeight as the Form will be this height.
                 calcHeight = mMaxHeight;
             }
@@ -525,19 +534,10 @@ namespace TalraBex.Common.MessageBox
             // of the label.
             if (mIcon != null)
             {
+                // The Graphics belongs to the paint event, so it is not disposed here.
                 Graphics g = e.Graphics;
 
-                try
-                {
-                    g.DrawIcon(mIcon, mIconSpacingLeft, lblCaption.Top);
-                }
-                finally
-                {
-                    if (g != null)
-                    {
-                        g.Dispose();
-                    }
-                }
+                g.DrawIcon(mIcon, mIconSpacingLeft, lblCaption.Top);
             }
         }
 
@@ -828,6 +828,10 @@ namespace TalraBex.Common.MessageBox
                 if (checkBoxChanged.Checked)
                 {
                     mDefaultResult = (DialogResult)checkBoxChanged.Tag;
+                }
+                else
+                {
+                    mDefaultResult = DialogResult.None;
                 }
                 // The flag is set before unchecking because each change raises CheckedChanged and
                 // re-enters this handler.
