@@ -199,7 +199,9 @@ namespace TalraBex.Common.Email
 						}
 						catch(COMException)
 						{
+							// The connection is released and made again, so a new entry is created on it.
 							TidyUpOnTaskEnd(false);
+							InitialiseOnTaskStart();
 						}
 					}
 				}
@@ -219,9 +221,10 @@ namespace TalraBex.Common.Email
 				
 				if (tAppointmentItem != null)
 				{
-					// Start is rewritten only when the calendar date differs. A time the user
-					// changed on the same day is kept.
-					if ((tAppointmentItem.Start.Day != xiDueDate.Day) ||
+					// Start is set on a new entry, and rewritten on an existing one only when the
+					// calendar date differs. A time the user changed on the same day is kept.
+					if ((bNewEntry == true) ||
+						(tAppointmentItem.Start.Day != xiDueDate.Day) ||
 						(tAppointmentItem.Start.Month != xiDueDate.Month) ||
 						(tAppointmentItem.Start.Year != xiDueDate.Year))
 					{
@@ -237,7 +240,7 @@ namespace TalraBex.Common.Email
 
 					if (xiDuration.TotalMinutes == 0) 
 					{
-						tAppointmentItem.AllDayEvent = false;
+						tAppointmentItem.AllDayEvent = true;
 					}
 
 					tAppointmentItem.Subject        = xiTitle;
