@@ -84,7 +84,7 @@ public class FontHelper {
             font = new Font(xiFontName, xiFontSize, Style(xiFontName, style));
         }
         else {
-            font = new Font(CustomSettings.Font.DefaultFontName, CustomSettings.Font.DefaultFontSize, Style(xiFontName, style));
+            font = new Font(CustomSettings.Font.DefaultFontName, CustomSettings.Font.DefaultFontSize, Style(CustomSettings.Font.DefaultFontName, style));
         }
         Trace.Trace.Write(TalraBex.Utils.Trace.eTraceLevel.TRACE_ENTRY, "Entry: ActionListOverTimeGrid.FontFromAppearance()");
         return font;
